@@ -26,6 +26,8 @@ namespace Concurrency
         public static SqlBinary MakeRowID(SqlInt64 sqlRowID)
         {
             byte[] bConvRowID = new byte[9];
+            if (sqlRowID.IsNull)
+                return SqlBinary.Null;
             Int64 bigintRowID = (Int64)sqlRowID;
             // Uses the same machine byte order as ConvRowID, so converting back returns the
             // original eight bytes.

@@ -17,6 +17,7 @@ public class Tests
     {
         byte[] stamp = { 0xD1, 0x07, 0, 0, 0, 0, 0, 0 };
         Assert.Equal(stamp, Functions.MakeRowID(new SqlInt64(2001)).Value);
+        Assert.True(Functions.MakeRowID(SqlInt64.Null).IsNull);
     }
 
     [Fact]
@@ -24,6 +25,5 @@ public class Tests
     {
         Assert.Throws<ArgumentException>(() => Functions.ConvRowID(new SqlBinary(new byte[] { 1, 2, 3, 4 })));
         Assert.Throws<SqlNullValueException>(() => Functions.ConvRowID(SqlBinary.Null));
-        Assert.Throws<SqlNullValueException>(() => Functions.MakeRowID(SqlInt64.Null));
     }
 }
