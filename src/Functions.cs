@@ -12,7 +12,7 @@ namespace Concurrency
         [Microsoft.SqlServer.Server.SqlFunction(IsDeterministic = true, DataAccess = DataAccessKind.None, SystemDataAccess = SystemDataAccessKind.None, IsPrecise = true)]
         public static SqlInt64 ConvRowID(SqlBinary sqlTimeStamp)
         {
-            byte[] bConvRowID = new byte[9];
+            byte[] bConvRowID;
             bConvRowID = (byte[])sqlTimeStamp;
             // BitConverter reads the first eight bytes in machine order, usually little-endian, so
             // the number differs from SQL's own binary-to-bigint cast. Fewer than eight bytes
@@ -25,7 +25,7 @@ namespace Concurrency
         [Microsoft.SqlServer.Server.SqlFunction(IsDeterministic = true, DataAccess = DataAccessKind.None, SystemDataAccess = SystemDataAccessKind.None, IsPrecise = true)]
         public static SqlBinary MakeRowID(SqlInt64 sqlRowID)
         {
-            byte[] bConvRowID = new byte[9];
+            byte[] bConvRowID;
             if (sqlRowID.IsNull)
                 return SqlBinary.Null;
             Int64 bigintRowID = (Int64)sqlRowID;
